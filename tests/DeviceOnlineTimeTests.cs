@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using IXVEVO.TouchpointAnalyticsClient.Commons;
+using IXVEVO.TouchpointAnalyticsClient.Commons.Properties;
 using Xunit;
 using static IXVEVO.TouchpointAnalyticsClient.Tests.Sleepstudy;
 
@@ -34,6 +35,77 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
             string[] dat = File.ReadAllLines(DatFile);
             Assert.Equal(now.AddHours(-1).ToString(DATE_TIME_FORMAT), dat[0]);
             Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, null), now.AddSeconds(-1), DateTime.Now);
+        }
+        [Fact]
+        public void RecordsAfterTheCutStartWithACopyOfTheInstanceRunningAcrossIt()
+        {
+            DateTime day = DateTime.Today.AddDays(-1);
+            Write(Instance("DriverStateInstance", day.AddHours(9), "Early", 3600 * Second)
+                + Instance("DriverStateInstance", day.AddHours(10), "Across", 7200 * Second)
+                + Instance("DriverStateInstance", day.AddHours(12), "Later", 600 * Second), day.AddHours(11.5), day.AddHours(11.5));
+
+            string[] records = Run(out string events);
+
+            Assert.Equal(new[] { Record(day.AddHours(11.5), "Across", 1800), Record(day.AddHours(12), "Later", 600) }, records);
+            string[] dat = File.ReadAllLines(DatFile);
+            Assert.Equal(day.AddHours(12).ToString(DATE_TIME_FORMAT), dat[0]);
+            Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, null), DateTime.Now.AddSeconds(-5), DateTime.Now);
+        }
+
+        [Fact]
+        public void OnlyRecordsThatThePreviousCollectionLacksAreHandedOn()
+        {
+            DateTime now = DateTime.Now;
+            Write(Instance("OsStateInstance", now.AddHours(-3), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>"));
+            Run(out string events);
+            Write(Instance("OsStateInstance", now.AddHours(-2), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
+                + Instance("OsStateInstance", now.AddHours(-1), "Standby", 601 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
+                + Instance("OsStateInstance", now.AddMinutes(-30), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Timer\"/>"));
+
+            string[] records = Run(out events);
+
+            Assert.Equal(2, records.Length);
+            Assert.EndsWith("\"2\":601,\"3\":\"Lid\",\"4\":\"Input\"}", records[0]);
+            Assert.EndsWith("\"2\":600,\"3\":\"Lid\",\"4\":\"Timer\"}", records[1]);
+        }
+
+        [Fact]
+        public void DaysToReportOutsideTheirRangeAreLoggedOrEndTheRun()
+        {
+            DateTime now = DateTime.Now;
+            string instance = Instance("DriverStateInstance", now.AddHours(-1), "Driver", 600 * Second);
+
+            // more than 28 days back: logged, and the collection goes on
+            Write(instance, now.AddDays(-40), now.AddDays(-40));
+            Assert.Single(Run(out string events));
+            Assert.Contains("Information " + (int)WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_MAX_DURATION_EXCEEDED + " ", events);
+
+            // more than half a day ahead: powercfg is not run and nothing is handed on
+            Write(instance, now.AddDays(2), now);
+            Assert.Empty(Run(out events));
+            Assert.Contains("Information " + (int)WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_DURATION_LESS_THAN_ZERO + " ", events);
+            Assert.False(File.Exists(Path.Combine(TouchpointAnalyticsClientConstants.DeviceOnlineXMLFolder, "Sleepxml.xml")));
+        }
+
+        [Fact]
+        public void AnEmptyReportIsLoggedAndLeavesTheDatFileAsItWas()
+        {
+            Write("", DateTime.Now.AddHours(-1), DateTime.Now.AddHours(-1));
+            string dat = File.ReadAllText(DatFile);
+
+            Run(out string events);
+
+            int zeroRecords = events.IndexOf("Information " + (int)WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_COUNT_ZERO_RECORDS + " ");
+            Assert.InRange(zeroRecords, 0, events.IndexOf("Warning " + (int)WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_ERROR + " "));
+            Assert.Equal(dat, File.ReadAllText(DatFile));
+        }
+
+        /// <summary>
+        /// The JSON line of a record with no reasons.
+        /// </summary>
+        private static string Record(DateTime time, string state, long duration)
+        {
+            return "{\"ClassVersion\":\"1.0\",\"DateTime\":\"" + time.ToString("s") + "\",\"1\":\"" + state + "\",\"2\":" + duration + ",\"3\":null,\"4\":null}";
         }
     }
 }
