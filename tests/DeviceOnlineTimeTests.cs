@@ -44,7 +44,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
                 + Instance("DriverStateInstance", day.AddHours(10), "Across", 7200 * Second)
                 + Instance("DriverStateInstance", day.AddHours(12), "Later", 600 * Second), day.AddHours(11.5), day.AddHours(11.5));
 
-            string[] records = Run(out string events);
+            string[] records = Run(out _);
 
             Assert.Equal(new[] { Record(day.AddHours(11.5), "Across", 1800), Record(day.AddHours(12), "Later", 600) }, records);
             string[] dat = File.ReadAllLines(DatFile);
@@ -57,12 +57,12 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
         {
             DateTime now = DateTime.Now;
             Write(Instance("OsStateInstance", now.AddHours(-3), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>"));
-            Run(out string events);
+            Run(out _);
             Write(Instance("OsStateInstance", now.AddHours(-2), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
                 + Instance("OsStateInstance", now.AddHours(-1), "Standby", 601 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
                 + Instance("OsStateInstance", now.AddMinutes(-30), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Timer\"/>"));
 
-            string[] records = Run(out events);
+            string[] records = Run(out _);
 
             Assert.Equal(2, records.Length);
             Assert.EndsWith("\"2\":601,\"3\":\"Lid\",\"4\":\"Input\"}", records[0]);
