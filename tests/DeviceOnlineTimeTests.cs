@@ -26,7 +26,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
                 + Instance("OsStateInstance", now.AddHours(-2), "Standby", 1800 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
                 + Instance("DriverStateInstance", now.AddHours(-1), "Driver", 7200 * Second));
 
-            string[] records = Run(out string events);
+            string[] records = Run(out _);
 
             Assert.Equal(3, records.Length);
             Assert.EndsWith("\"1\":\"Active\",\"2\":3600,\"3\":\"Power Button\",\"4\":\"Idle Timeout\"}", records[0]);
