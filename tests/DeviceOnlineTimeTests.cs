@@ -9,6 +9,9 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
 {
     public class DeviceOnlineTimeTests
     {
+        /// <remarks>Closes an OsStateInstance with its reason attributes</remarks>
+        private const string LidToInput = " EntryReason=\"Lid\" ExitReason=\"Input\"/>";
+
         public DeviceOnlineTimeTests()
         {
             // each test starts with no previous collection
@@ -23,7 +26,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
         {
             DateTime now = DateTime.Now;
             Write(Instance("RecentUsageInstance", now.AddHours(-3), "Active", 36005000000, "><EntryReason>Power Button</EntryReason><ScreenOnExitReason>Idle Timeout</ScreenOnExitReason></RecentUsageInstance>")
-                + Instance("OsStateInstance", now.AddHours(-2), "Standby", 1800 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
+                + Instance("OsStateInstance", now.AddHours(-2), "Standby", 1800 * Second, LidToInput)
                 + Instance("DriverStateInstance", now.AddHours(-1), "Driver", 7200 * Second));
 
             string[] records = Run(out _);
@@ -36,6 +39,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
             Assert.Equal(now.AddHours(-1).ToString(DATE_TIME_FORMAT), dat[0]);
             Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, null), now.AddSeconds(-1), DateTime.Now);
         }
+
         [Fact]
         public void RecordsAfterTheCutStartWithACopyOfTheInstanceRunningAcrossIt()
         {
@@ -56,10 +60,10 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
         public void OnlyRecordsThatThePreviousCollectionLacksAreHandedOn()
         {
             DateTime now = DateTime.Now;
-            Write(Instance("OsStateInstance", now.AddHours(-3), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>"));
+            Write(Instance("OsStateInstance", now.AddHours(-3), "Standby", 600 * Second, LidToInput));
             Run(out _);
-            Write(Instance("OsStateInstance", now.AddHours(-2), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
-                + Instance("OsStateInstance", now.AddHours(-1), "Standby", 601 * Second, " EntryReason=\"Lid\" ExitReason=\"Input\"/>")
+            Write(Instance("OsStateInstance", now.AddHours(-2), "Standby", 600 * Second, LidToInput)
+                + Instance("OsStateInstance", now.AddHours(-1), "Standby", 601 * Second, LidToInput)
                 + Instance("OsStateInstance", now.AddMinutes(-30), "Standby", 600 * Second, " EntryReason=\"Lid\" ExitReason=\"Timer\"/>"));
 
             string[] records = Run(out _);
