@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using IXVEVO.TouchpointAnalyticsClient.Commons;
 using IXVEVO.TouchpointAnalyticsClient.Commons.Properties;
@@ -43,6 +44,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
         [Fact]
         public void RecordsAfterTheCutStartWithACopyOfTheInstanceRunningAcrossIt()
         {
+            // a culture whose date separator is a dot still writes the .dat that the next run reads
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             DateTime day = DateTime.Today.AddDays(-1);
             Write(Instance("DriverStateInstance", day.AddHours(9), "Early", 3600 * Second)
                 + Instance("DriverStateInstance", day.AddHours(10), "Across", 7200 * Second)
@@ -52,8 +55,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
 
             Assert.Equal(new[] { Record(day.AddHours(11.5), "Across", 1800), Record(day.AddHours(12), "Later", 600) }, records);
             string[] dat = File.ReadAllLines(DatFile);
-            Assert.Equal(day.AddHours(12).ToString(DATE_TIME_FORMAT), dat[0]);
-            Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, null), DateTime.Now.AddSeconds(-5), DateTime.Now);
+            Assert.Equal(day.AddHours(12).ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture), dat[0]);
+            Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, CultureInfo.InvariantCulture), DateTime.Now.AddSeconds(-5), DateTime.Now);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using IXVEVO.TouchpointAnalyticsClient.Commons;
@@ -49,7 +50,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
             Environment.SetEnvironmentVariable("SLEEPSTUDY_REPORT", report);
             if (lastState != null)
             {
-                File.WriteAllText(DatFile, lastState.Value.ToString(DATE_TIME_FORMAT) + Environment.NewLine + reportTime.Value.ToString(DATE_TIME_FORMAT));
+                File.WriteAllText(DatFile, lastState.Value.ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture) + Environment.NewLine + reportTime.Value.ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture));
             }
         }
 

@@ -124,14 +124,14 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                             //Maximum allowed duration of duraion attribute in PowerConfig exe
                             if (ReportedDays > 28)
                             {
-                                // Only logged: ReportedDays keeps its value, is still raised by
-                                // one and is passed to powercfg.
+                                // Logged; below, the value passed to powercfg is capped at its
+                                // maximum.
                                 string currentSystemDateTime = "Duration is greater than 28 days, duration count is : " + ReportedDays;
                                 LOG.Info(currentSystemDateTime);
                                 LogWindowsEventInformation(currentSystemDateTime, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_MAX_DURATION_EXCEEDED);
                             }
-                            //Duration value passed to exe should be +1
-                            ReportedDays = ReportedDays + 1;
+                            //Duration value passed to exe should be +1, and 28 at most
+                            ReportedDays = Math.Min(ReportedDays + 1, 28);
 
                             // ReportedDays comes from Convert.ToInt32, which rounds half to even:
                             // 2.5 days gives 2 and 3.5 gives 4. It falls below 1 only when the
@@ -233,8 +233,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
             //last sleep xml state time
             var lastState = DeviceOnlineTimeData[DeviceOnlineTimeData.Count - 1].DateTime;
             //String format conversion for .dat file 
-            var lastStateString = lastState.ToString(DATE_TIME_FORMAT);
-            var reportGenDateString = reportGenDate.ToString(DATE_TIME_FORMAT);
+            var lastStateString = lastState.ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture);
+            var reportGenDateString = reportGenDate.ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture);
 
             //line seperator
             var updatedCache = lastStateString + Environment.NewLine + reportGenDateString;
@@ -274,7 +274,10 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
             };
 
             //command started
-            Process.Start(cmdProcessStartInfo).WaitForExit();
+            using (Process cmdProcess = Process.Start(cmdProcessStartInfo))
+            {
+                cmdProcess.WaitForExit();
+            }
 
         }
 
@@ -459,11 +462,10 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
 
                         TimeSpan currentStateDuration = TimeSpan.FromSeconds(DeviceOnlineTimeData[i - 1].Duration);
 
-                        // The result has no lower bound: a predecessor that ended before the cut
-                        // yields a negative duration.
+                        // A predecessor that ended before the cut has nothing left: zero.
                         TimeSpan customstateDuration = currentStateDuration.Subtract(timeDeltaForStats);
 
-                        customState.Duration = Convert.ToInt64(customstateDuration.TotalSeconds);
+                        customState.Duration = Math.Max(0, Convert.ToInt64(customstateDuration.TotalSeconds));
 
                         customState.State = DeviceOnlineTimeData[i - 1].State;
 
