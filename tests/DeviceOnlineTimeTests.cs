@@ -37,8 +37,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
             Assert.EndsWith("\"1\":\"Standby\",\"2\":1800,\"3\":\"Lid\",\"4\":\"Input\"}", records[1]);
             Assert.EndsWith("\"1\":\"Driver\",\"2\":7200,\"3\":null,\"4\":null}", records[2]);
             string[] dat = File.ReadAllLines(DatFile);
-            Assert.Equal(now.AddHours(-1).ToString(DATE_TIME_FORMAT), dat[0]);
-            Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, null), now.AddSeconds(-1), DateTime.Now);
+            Assert.Equal(now.AddHours(-1).ToString(DATE_TIME_FORMAT, CultureInfo.InvariantCulture), dat[0]);
+            Assert.InRange(DateTime.ParseExact(dat[1], DATE_TIME_FORMAT, CultureInfo.InvariantCulture), now.AddSeconds(-1), DateTime.Now);
         }
 
         [Fact]
