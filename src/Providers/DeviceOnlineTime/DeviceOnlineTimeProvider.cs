@@ -70,7 +70,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
         public override void CollectNewDataClasses(ProviderStateFile providerStateFile, IDataClassCollector dataClassColector)
         {
             //list for collecting new data
-            List<DeviceOnlineTimeDataClass> queryResultA = new List<DeviceOnlineTimeDataClass>();
+            List<DeviceOnlineTimeDataClass> deviceOnlineTimeData = new List<DeviceOnlineTimeDataClass>();
 
             try
             {
@@ -167,8 +167,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                     //if regenerated file containing xml state found then proceed
                     if (DeviceOnlineXMLDataFile.Exists)
                     {
-                        //Xml data saved in devicelist(queryResultA)
-                        SaveXMLDataInList(ref queryResultA);
+                        //Xml data saved in deviceOnlineTimeData
+                        SaveXMLDataInList(ref deviceOnlineTimeData);
 
                         // The last entry's time is read before filtering because
                         // RemoveReportGenRecord drops that entry afterwards. SaveXMLDataInList
@@ -176,28 +176,28 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                         // non-empty list the last entry always carries that state. An empty list
                         // makes the removal throw; the catch logs it and ReportGenerated.dat stays
                         // unchanged.
-                        if (queryResultA.Count > 0)
+                        if (deviceOnlineTimeData.Count > 0)
                         {
-                            if (queryResultA[queryResultA.Count - 1].State == "Report Generated")
+                            if (deviceOnlineTimeData[deviceOnlineTimeData.Count - 1].State == "Report Generated")
                             {
-                                reportGenDate = queryResultA[queryResultA.Count - 1].DateTime;
+                                reportGenDate = deviceOnlineTimeData[deviceOnlineTimeData.Count - 1].DateTime;
                             }
                         }
 
                             //get Online time data from Xml dat List
-                            queryResultA = CollectDeviceOnlineTimeData(queryResultA, LastReportedDate);
+                            deviceOnlineTimeData = CollectDeviceOnlineTimeData(deviceOnlineTimeData, LastReportedDate);
 
                             //do Report gen record removal for stastics duration calc
-                            RemoveReportGenRecord(ref queryResultA);
+                            RemoveReportGenRecord(ref deviceOnlineTimeData);
 
                             //svae last state time to file
-                            SaveStateInDatFile(queryResultA, lastReportStateFile, reportGenDate);
+                            SaveStateInDatFile(deviceOnlineTimeData, lastReportStateFile, reportGenDate);
 
                             // After the removal, a single record means only one state was found
                             // since the last report; it is logged together with the report time.
-                            if (queryResultA.Count == 1)
+                            if (deviceOnlineTimeData.Count == 1)
                             {
-                                DateTime lastState = queryResultA[queryResultA.Count - 1].DateTime;
+                                DateTime lastState = deviceOnlineTimeData[deviceOnlineTimeData.Count - 1].DateTime;
                                 string Format = "Last record start time: " + lastState.ToString(DATE_TIME_FORMAT) + " and Report Generation time is: " + reportGenDate.ToString(DATE_TIME_FORMAT);
                                 LogWindowsEventInformation(Format, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_SINGLE_RECORD_FOUND);
                             }
@@ -212,14 +212,14 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
             }
             catch (Exception e)
             {
-                // Any failure lands here and does not stop the hand-off. Whatever queryResultA
+                // Any failure lands here and does not stop the hand-off. Whatever deviceOnlineTimeData
                 // holds by then, possibly only partly parsed or not yet filtered, is still passed
                 // to CollectOnlyNewDataclasses.
-                LOG.Warn("Error while retrieving Device Online Time data and count of records is :" + queryResultA.Count, e);
+                LOG.Warn("Error while retrieving Device Online Time data and count of records is :" + deviceOnlineTimeData.Count, e);
                 LogWindowsEventWarning("Error while retrieving Device Online Time data:" + e.Message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_ERROR);
             }   
             //Collect Only New Data class
-            CollectOnlyNewDataclasses(queryResultA, providerStateFile, dataClassColector);
+            CollectOnlyNewDataclasses(deviceOnlineTimeData, providerStateFile, dataClassColector);
 
         }
 
