@@ -318,18 +318,18 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
 
 
                         //load LocalTimestamp attribute
-                        XmlAttribute attribute1 = childAttributeCollection["LocalTimestamp"];
-                        deviceTimeData.DateTime = Convert.ToDateTime(attribute1.Value);
+                        XmlAttribute attribute = childAttributeCollection["LocalTimestamp"];
+                        deviceTimeData.DateTime = Convert.ToDateTime(attribute.Value);
 
                         //load Type attribute
-                        attribute1 = childAttributeCollection["Type"];
-                        deviceTimeData.State = attribute1.Value;
+                        attribute = childAttributeCollection["Type"];
+                        deviceTimeData.State = attribute.Value;
 
                         //load Duration attribute
-                        attribute1 = childAttributeCollection["Duration"];
+                        attribute = childAttributeCollection["Duration"];
                         // Duration is in 100-nanosecond units, and integer division truncates it
                         // to whole seconds: 36,005,000,000 gives 3600.
-                        deviceTimeData.Duration = Convert.ToInt64(attribute1.Value) / 10000000;
+                        deviceTimeData.Duration = Convert.ToInt64(attribute.Value) / 10000000;
 
                         //NOTE: Reading RecentUsage and OsState scenario instance(s) from xml file NOT DriverStateInstance 
                         if (parentNode.ChildNodes[i].Name == "RecentUsageInstance")
@@ -364,13 +364,13 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                         else if (parentNode.ChildNodes[i].Name == "OsStateInstance")
                         {
                             //reading extra attributes from OsStateInstance
-                            attribute1 = childAttributeCollection["EntryReason"];
+                            attribute = childAttributeCollection["EntryReason"];
                             // OsStateInstance carries its reasons as attributes rather than child
                             // elements; a missing one throws on .Value.
-                            deviceTimeData.EntryReason = attribute1.Value;
+                            deviceTimeData.EntryReason = attribute.Value;
 
-                            attribute1 = childAttributeCollection["ExitReason"];
-                            deviceTimeData.ExitReason = attribute1.Value;
+                            attribute = childAttributeCollection["ExitReason"];
+                            deviceTimeData.ExitReason = attribute.Value;
                         }
 
                         // if scenarioInstance gets created add it to the list
