@@ -126,9 +126,9 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                             {
                                 // Logged; below, the value passed to powercfg is capped at its
                                 // maximum.
-                                string currentSystemDateTime = "Duration is greater than 28 days, duration count is : " + ReportedDays;
-                                LOG.Info(currentSystemDateTime);
-                                LogWindowsEventInformation(currentSystemDateTime, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_MAX_DURATION_EXCEEDED);
+                                string message = "Duration is greater than 28 days, duration count is : " + ReportedDays;
+                                LOG.Info(message);
+                                LogWindowsEventInformation(message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_MAX_DURATION_EXCEEDED);
                             }
                             //Duration value passed to exe should be +1, and 28 at most
                             ReportedDays = Math.Min(ReportedDays + 1, 28);
@@ -140,8 +140,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                             // without a hand-off.
                             if (ReportedDays < 1)
                             {
-                                string Format = "Date has been changed to previous date than current date,Device last state time : " + lastState.ToString(DATE_TIME_FORMAT) + " and Device last report generated time " + LastReportedDate.ToString(DATE_TIME_FORMAT);
-                                LogWindowsEventInformation(Format, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_DURATION_LESS_THAN_ZERO);
+                                string message = "Date has been changed to previous date than current date,Device last state time : " + lastState.ToString(DATE_TIME_FORMAT) + " and Device last report generated time " + LastReportedDate.ToString(DATE_TIME_FORMAT);
+                                LogWindowsEventInformation(message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_DURATION_LESS_THAN_ZERO);
                                 return;
                             }
 
@@ -198,15 +198,15 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                             if (deviceOnlineTimeData.Count == 1)
                             {
                                 DateTime lastState = deviceOnlineTimeData[deviceOnlineTimeData.Count - 1].DateTime;
-                                string Format = "Last record start time: " + lastState.ToString(DATE_TIME_FORMAT) + " and Report Generation time is: " + reportGenDate.ToString(DATE_TIME_FORMAT);
-                                LogWindowsEventInformation(Format, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_SINGLE_RECORD_FOUND);
+                                string message = "Last record start time: " + lastState.ToString(DATE_TIME_FORMAT) + " and Report Generation time is: " + reportGenDate.ToString(DATE_TIME_FORMAT);
+                                LogWindowsEventInformation(message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_SINGLE_RECORD_FOUND);
                             }
                     }
                     else
                     {
-                        string Format = "Sleepxml.xmlfile not generated";
-                        LOG.Error(Format);
-                        LogWindowsEventError(Format, WindowsEventCodes.COLLECTION_DEVICE_ONLINE_TIME_XML_NOT_FOUND);
+                        string message = "Sleepxml.xmlfile not generated";
+                        LOG.Error(message);
+                        LogWindowsEventError(message, WindowsEventCodes.COLLECTION_DEVICE_ONLINE_TIME_XML_NOT_FOUND);
                     }
                 }
             }
@@ -407,8 +407,8 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
             else
             {
 
-                string Format = "No record found";
-                LogWindowsEventInformation(Format, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_COUNT_ZERO_RECORDS);
+                string message = "No record found";
+                LogWindowsEventInformation(message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_COUNT_ZERO_RECORDS);
             }
         }
 
