@@ -67,7 +67,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
         /// <summary>
         /// Overriden method to generate the sleep study report, read its states and collect those that are new since the last report.
         /// </summary>
-        public override void CollectNewDataClasses(ProviderStateFile providerStateFile, IDataClassCollector dataClassColector)
+        public override void CollectNewDataClasses(ProviderStateFile providerStateFile, IDataClassCollector dataClassCollector)
         {
             //list for collecting new data
             List<DeviceOnlineTimeDataClass> deviceOnlineTimeData = new List<DeviceOnlineTimeDataClass>();
@@ -219,7 +219,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                 LogWindowsEventWarning("Error while retrieving Device Online Time data:" + e.Message, WindowsEventCodes.COLLECT_DEVICE_ONLINE_TIME_ERROR);
             }   
             //Collect Only New Data class
-            CollectOnlyNewDataclasses(deviceOnlineTimeData, providerStateFile, dataClassColector);
+            CollectOnlyNewDataclasses(deviceOnlineTimeData, providerStateFile, dataClassCollector);
 
         }
 
