@@ -19,7 +19,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Tests
         public const string DATE_TIME_FORMAT = "MM/dd/yyyy HH:mm:ss";
 
         /// <remarks>One second in the report's 100-nanosecond units</remarks>
-        public const long Second = 10000000;
+        public const long Second = TimeSpan.TicksPerSecond;
 
         public static string DatFile
         {

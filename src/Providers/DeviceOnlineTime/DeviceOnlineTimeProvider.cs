@@ -329,7 +329,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.Providers.DeviceOnlineTime
                         attribute = childAttributeCollection["Duration"];
                         // Duration is in 100-nanosecond units, and integer division truncates it
                         // to whole seconds: 36,005,000,000 gives 3600.
-                        deviceTimeData.Duration = Convert.ToInt64(attribute.Value) / 10000000;
+                        deviceTimeData.Duration = Convert.ToInt64(attribute.Value) / TimeSpan.TicksPerSecond;
 
                         //NOTE: Reading RecentUsage and OsState scenario instance(s) from xml file NOT DriverStateInstance 
                         if (parentNode.ChildNodes[i].Name == "RecentUsageInstance")
