@@ -56,7 +56,7 @@ namespace IXVEVO.TouchpointAnalyticsClient.DataClasses.DeviceOnlineTime
         /// </summary>
         public override int GetHashCode()
         {
-            return ((((((((State != null ? State.GetHashCode() : 0) * 397) + Duration.GetHashCode()) * 397) + (EntryReason != null ? EntryReason.GetHashCode() : 0)) * 397) + (ExitReason != null ? ExitReason.GetHashCode() : 0)));
+            return (((State != null ? State.GetHashCode() : 0) * 397 + Duration.GetHashCode()) * 397 + (EntryReason != null ? EntryReason.GetHashCode() : 0)) * 397 + (ExitReason != null ? ExitReason.GetHashCode() : 0);
         }
 
         protected bool Equals(DeviceOnlineTimeDataClass obj)
